@@ -1,5 +1,4 @@
-// Stand-in for the interop assembly (Interop.USE_MONITORLib) imported from the type library of the
-// USE_Monitor ActiveX control, which can't be had here: the members that AxUSE_Monitor calls.
+// Stand-in for the interop assembly of the USE_Monitor ActiveX control: the members that AxUSE_Monitor calls.
 namespace USE_MONITORLib
 {
     public interface _DUSE_Monitor
