@@ -26,7 +26,7 @@ namespace MonitorExample
             AxUSE_MONITORLib.AxUSE_Monitor monitor = new AxUSE_MONITORLib.AxUSE_Monitor();
             CallCentre().AttachTo(monitor);
             string service = null, id = null;
-            int count = 0, status = 0, code;
+            int count = 0, status = 0, trunkGroup = 0, code;
             int[] s = new int[10];
             System.Console.WriteLine("Init: " + monitor.Init("localhost"));
             for (code = monitor.GetFirstService(ref service, ref count); code == 0; code = monitor.GetNextService(ref service))
@@ -47,9 +47,9 @@ namespace MonitorExample
             {
                 System.Console.WriteLine("  " + string.Join(" | ", System.Array.ConvertAll(a, array => ((System.Array)array).GetValue(i))));
             }
-            for (code = monitor.GetFirstTrunkGroup(ref status, ref count); code == 0; code = monitor.GetNextTrunkGroup(ref status))
+            for (code = monitor.GetFirstTrunkGroup(ref trunkGroup, ref count); code == 0; code = monitor.GetNextTrunkGroup(ref trunkGroup))
             {
-                Show("Trunk group " + status, monitor.GetTrunkGroupStatistic(status, ref s[0], ref s[1], ref s[2], ref s[3]), "lines busy idle busy-time", s);
+                Show("Trunk group " + trunkGroup, monitor.GetTrunkGroupStatistic(trunkGroup, ref s[0], ref s[1], ref s[2], ref s[3]), "lines busy idle busy-time", s);
             }
             Show("All trunk groups", monitor.GetAllTrunkGroupStatistic(ref s[0], ref s[1], ref s[2], ref s[3]), "lines busy idle busy-time", s);
             System.Console.WriteLine("SendMsgToAgent: " + monitor.SendMsgToAgent("supervisor", "1001", "Take the next call"));
