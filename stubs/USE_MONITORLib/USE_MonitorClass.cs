@@ -172,8 +172,9 @@ namespace USE_MONITORLib
         private int StatusByID(string id, bool agent, ref int status)
         {
             Resource found = this.Resources.Find(r => r.ID == id && r.IsAgent == agent);
-            status = this.Answer(found != null) == Done ? found.Status : status;
-            return this.Answer(found != null);
+            int code = this.Answer(found != null);
+            status = code == Done ? found.Status : status;
+            return code;
         }
 
         public int GetAgentStatusByID(string agentID, ref int agentStatus)
@@ -189,7 +190,8 @@ namespace USE_MONITORLib
         public int GetServiceStatistic(string serviceReq, ref int associateResources, ref int idleRecourceCount, ref int aCWRecourceCount, ref int alertingRecourceCount, ref int busyRecourceCount, ref int associateCalls, ref int queuedCalls, ref int processingCalls, ref int maxQueueTime, ref int owRecourceCount)
         {
             Service service = this.Services.Find(s => s.Name == serviceReq);
-            if (this.Answer(service != null) == Done)
+            int code = this.Answer(service != null);
+            if (code == Done)
             {
                 var resources = this.ResourcesOf(serviceReq, service.AgentResource);
                 associateResources = resources.Count;
@@ -203,7 +205,7 @@ namespace USE_MONITORLib
                 associateCalls = queuedCalls + processingCalls;
                 maxQueueTime = service.MaxQueueTime;
             }
-            return this.Answer(service != null);
+            return code;
         }
 
         public int GetAllServiceStatistic(ref int totalAgentResources, ref int idleAgentRecourceCount, ref int busyAgentRecourceCount, ref int totalDeviceResources, ref int idleDeviceRecourceCount, ref int busyDeviceRecourceCount, ref int associateCalls, ref int queuedCalls, ref int processingCalls)
@@ -277,14 +279,15 @@ namespace USE_MONITORLib
 
         private int SumTrunkGroups(System.Collections.Generic.List<TrunkGroup> groups, ref int totalLines, ref int busyLines, ref int idleLines, ref int busyTime)
         {
-            if (this.Answer(groups.Count > 0) == Done)
+            int code = this.Answer(groups.Count > 0);
+            if (code == Done)
             {
                 totalLines = System.Linq.Enumerable.Sum(groups, g => g.TotalLines);
                 busyLines = System.Linq.Enumerable.Sum(groups, g => g.BusyLines);
                 idleLines = totalLines - busyLines;
                 busyTime = System.Linq.Enumerable.Sum(groups, g => g.BusyTime);
             }
-            return this.Answer(groups.Count > 0);
+            return code;
         }
 
         public int GetTrunkGroupStatistic(int trunkGroupID, ref int trunkGroupTotalLines, ref int trunkGroupBusyLines, ref int trunkGroupIdleLines, ref int trunkGroupBusyTime)
