@@ -9,7 +9,7 @@ namespace MonitorExample
             USE_MONITORLib.USE_MonitorClass centre = new USE_MONITORLib.USE_MonitorClass();
             string[] ids = { "1001", "1002", "1003", "1004", "1005", "1006", "8001", "8002" };
             int[] statuses = { 1, 3, 5, 2, 6, 0, 1, 4 };
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < ids.Length; i++)
             {
                 centre.Resources.Add(new USE_MONITORLib.USE_MonitorClass.Resource { ID = ids[i], IsAgent = i < 6, Status = statuses[i], CustPhone = "555-010" + i, StartTime = "09:1" + i, VipGrade = 2 + i % 2, TradeType = 7, CallCount = 3 + i, LoginTime = "08:0" + i });
             }
